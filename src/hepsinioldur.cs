@@ -51,6 +51,7 @@ public class hepsinioldur : MonoBehaviour {
 		adam4.GetComponent<WaypointMover>().enabled = false;
 		adam5.GetComponent<WaypointMover>().enabled = false;
 		adam6.GetComponent<WaypointMover>().enabled = false;
+		adam7.GetComponent<WaypointMover>().enabled = false;
 
 	}
 	
