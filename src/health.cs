@@ -21,10 +21,11 @@ public class health : MonoBehaviour {
 
 	void Awake()
 	{
-		// This runs in Awake so the lookup is done before any Start. If no object is tagged
-		// "BulletCamera", cam is null, and the branches that call cam.SetActive need it to be
-		// found.
-		cam = GameObject.FindWithTag("BulletCamera");
+		// This runs in Awake so the lookup is done before any Start. The lookup finds only active
+		// objects, so a bullet camera that starts inactive must be assigned to cam in the scene;
+		// the branches that call cam.SetActive need it.
+		if(cam == null)
+			cam = GameObject.FindWithTag("BulletCamera");
 	}
 
 
@@ -59,7 +60,7 @@ public class health : MonoBehaviour {
 		{
 			menu.SetBool("Fail", true);
 			SoundManager.durum = 2;
-			ok = false;
+			ok = true;
 
 			Destroy(other.gameObject);
 		}

@@ -42,6 +42,9 @@ public class HealthTests
 		health target = Level.Character ("Target").AddComponent<health> ();
 		target.olumcamera = bulletCamera.AddComponent<Camera> ();
 		target.sliderval = target.gameObject.AddComponent<Slider> ();
+		// The bullet camera starts inactive, so the scene assigns it.
+		bulletCamera.SetActive (false);
+		target.cam = bulletCamera;
 		Level.Frames ();
 		return target;
 	}
@@ -50,7 +53,6 @@ public class HealthTests
 	public void Level2SlowsTimeAndTurnsOnTheKillCameraAtTheSecondKill ()
 	{
 		health target = Load ("Level2", out GameObject bulletCamera);
-		bulletCamera.SetActive (false);
 		target.gameObject.SendMessage ("ApplyDamage", 5);
 		Assert.False (Level.Flag (target.gameObject, "Olum"));
 		Assert.Equal (10, target.can);
@@ -179,7 +181,7 @@ public class GroupTests
 	}
 
 	[Fact]
-	public void TheBombKillsAllSevenAndStopsSixAtStart ()
+	public void TheBombKillsAndStopsAllSevenAtStart ()
 	{
 		SceneManager.LoadScene ("Level5");
 		hepsinioldur bomb = new GameObject ("Bomba").AddComponent<hepsinioldur> ();
@@ -187,7 +189,7 @@ public class GroupTests
 			bomb.adam4 = Level.Character ("4"), bomb.adam5 = Level.Character ("5"), bomb.adam6 = Level.Character ("6"), bomb.adam7 = Level.Character ("7") };
 		Level.Frames ();
 		Assert.All (group, adam => Assert.True (Level.Flag (adam, "Olum")));
-		Assert.All (group.Take (6), adam => Assert.False (adam.GetComponent<WaypointMover> ().enabled));
+		Assert.All (group, adam => Assert.False (adam.GetComponent<WaypointMover> ().enabled));
 	}
 
 	[Fact]
